@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameRanking.Pack;
 using dradevan.Tools;
 
 public class AndroidManager : MonoBehaviour
@@ -315,8 +314,8 @@ public class AndroidManager : MonoBehaviour
 
     public void SetQuality(string quality)
     {
-        Enum_Quality qual = (Enum_Quality)System.Enum.Parse(typeof(Enum_Quality), quality);
-        if (System.Enum.IsDefined(typeof(Enum_Quality), qual))
+        Enum_DeviceQuality qual = (Enum_DeviceQuality)System.Enum.Parse(typeof(Enum_DeviceQuality), quality);
+        if (System.Enum.IsDefined(typeof(Enum_DeviceQuality), qual))
         {
             if (!PlayerPrefs.HasKey(Enum_PlayerPrefsKey.KeyQuality.ToString()))
             {
@@ -381,7 +380,7 @@ public class AndroidManager : MonoBehaviour
     /// <param name="payDes">支付描述</param>
     /// <param name="callBack">支付结束以后的回调</param>
     /// <param name="listParam">回调时带回的参数</param>
-    public static void Pay(SomeCode.Enum_PayCodeType type, string payDes, delPayCallBack callBack, List<object> listParam)
+    public static void Pay(SomeCode.Enum_PayCodeType type, string payDes, delPayCallBack callBack, List<object> listParam = null)
     {
         Debug.Log("android pay " + type.ToString());
         string strCheakPoint = null;
@@ -619,6 +618,24 @@ public class AndroidManager : MonoBehaviour
             }
         }
 
+    }
+    #endregion
+
+    #region 友盟统计
+    /// <summary>
+    /// 用金币购买
+    /// </summary>
+    public static void UM_Buy(Enum_PayID payID, int amount, int price)
+    {
+        Umeng.Analytics.Buy(payID.ToString(), amount, price);
+    }
+
+    /// <summary>
+    /// 花钱购买
+    /// </summary>
+    public static void UM_Pay(Enum_PayID payID, int cash, int amount, int price)
+    {
+        Umeng.Analytics.Pay(cash, payID.ToString(), amount, price);
     }
     #endregion
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameRanking.Pack;
 using dradevan.Tools;
 
 /// <summary>
