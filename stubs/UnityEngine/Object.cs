@@ -238,8 +238,9 @@ namespace UnityEngine
         {
             foreach (MethodInfo m in GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
-                int count = m.GetParameters().Length;
-                if (m.Name != methodName || count > 1 || (count == 1 && value == null)) continue;
+                ParameterInfo[] ps = m.GetParameters();
+                int count = ps.Length;
+                if (m.Name != methodName || count > 1 || (count == 1 && !ps[0].ParameterType.IsInstanceOfType(value))) continue;
                 try
                 {
                     m.Invoke(this, count == 1 ? new[] { value } : null);
