@@ -193,13 +193,13 @@ public class AndroidManager : MonoBehaviour
         CTCC_LoveGame = 20,
     }
 
-    private AndroidManager.Enum_Channel enumChannel;
+    private Enum_Channel enumChannel;
 
-    public AndroidManager.Enum_PayChannel enum_CMCC_PayChannel = AndroidManager.Enum_PayChannel.CMCC_MM;
-    public AndroidManager.Enum_PayChannel enum_CUCC_PayChannel = AndroidManager.Enum_PayChannel.CUCC_WoStore;
-    public AndroidManager.Enum_PayChannel enum_CTCC_PayChannel = AndroidManager.Enum_PayChannel.CTCC_LoveGame;
+    public Enum_PayChannel enum_CMCC_PayChannel = Enum_PayChannel.CMCC_MM;
+    public Enum_PayChannel enum_CUCC_PayChannel = Enum_PayChannel.CUCC_WoStore;
+    public Enum_PayChannel enum_CTCC_PayChannel = Enum_PayChannel.CTCC_LoveGame;
 
-    private AndroidManager.Enum_SimType enumSimType = AndroidManager.Enum_SimType.None;
+    private Enum_SimType enumSimType = Enum_SimType.None;
 
     public string strUUCun_APPKey = "YOUR_UUCUN_APP_KEY";
     public string strUUCun_ChannelId = "YOUR_UUCUN_CHANNEL_ID";
@@ -271,15 +271,15 @@ public class AndroidManager : MonoBehaviour
     #region coder
     private void Awake()
     {
-        enum_CMCC_PayChannel = AndroidManager.Enum_PayChannel.CMCC_YouXiJiDi;
+        enum_CMCC_PayChannel = Enum_PayChannel.CMCC_YouXiJiDi;
         InitYouXiJiDi();//初始化游戏基地
 
-        enum_CUCC_PayChannel = AndroidManager.Enum_PayChannel.CUCC_WoStore;
+        enum_CUCC_PayChannel = Enum_PayChannel.CUCC_WoStore;
 
-        enum_CTCC_PayChannel = AndroidManager.Enum_PayChannel.CTCC_LoveGame;
+        enum_CTCC_PayChannel = Enum_PayChannel.CTCC_LoveGame;
 
         //平台
-        enumChannel = AndroidManager.Enum_Channel.MPN_4399;
+        enumChannel = Enum_Channel.MPN_4399;
 
     }
 
@@ -400,7 +400,7 @@ public class AndroidManager : MonoBehaviour
                         break;
                     case Enum_PayChannel.CMCC_YouXiJiDi: //游戏基地支付路线 
                         strCheakPoint = SomeCode.arrYouXiJiDi[(int)type];
-                        AndroidManager.Billing(strCheakPoint);
+                        Billing(strCheakPoint);
 
                         CountTools.TD_OnChargeRequest(type, ins.enumSimType, ins.enumChannel);//打点计数
                         return;
