@@ -364,11 +364,7 @@ public class AndroidManager : MonoBehaviour
     /// </summary>
     private void SetAppInfo()
     {
-        string appId = string.Empty;
-        string appKey = string.Empty;
-        appId = SomeCode.strAppID;
-        appKey = SomeCode.strAppKey;
-        CallJava("SetAppInfo", appId, appKey);
+        CallJava("SetAppInfo", SomeCode.strAppID, SomeCode.strAppKey);
     }
     #endregion
 
