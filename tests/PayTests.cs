@@ -143,7 +143,6 @@ public class PayTests : SceneTest
         AndroidManager.YXJD_Exit(() => log.Add("no"), () => log.Add("yes"));
         Run("AndroidObject YXJD_ExitResult " + answer);
         Assert.Equal(new[] { ran }, log);
-        CmBillingAndroid.Instance.exitResult = "1";
     }
 
     [Fact]
@@ -151,7 +150,6 @@ public class PayTests : SceneTest
     {
         CmBillingAndroid.Instance.isMusicEnabled = false;
         AndroidManager.CheckGameBackgroundMusic();
-        CmBillingAndroid.Instance.isMusicEnabled = true;
         Assert.False(SoundManager.soundOn);
         Assert.False(SoundManager.soundEffect);
     }

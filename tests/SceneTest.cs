@@ -20,6 +20,8 @@ public abstract class SceneTest
         AndroidJavaObject.isPaid = false;
         CmBillingAndroid.Instance.calls.Clear();
         CmBillingAndroid.Instance.isPaid = false;
+        CmBillingAndroid.Instance.isMusicEnabled = true;
+        CmBillingAndroid.Instance.exitResult = "1";
         Umeng.Analytics.events.Clear();
         TalkingData.events.Clear();
         AudioSource.played.Clear();
